@@ -1,0 +1,13 @@
+// Stand-in for BepInEx: what the plugin names.
+namespace BepInEx;
+
+public class BepInPlugin : System.Attribute
+{
+    public BepInPlugin(string GUID, string Name, string Version)
+    {
+    }
+}
+
+public class BaseUnityPlugin : UnityEngine.MonoBehaviour
+{
+}
