@@ -105,18 +105,15 @@ public class DysonSpheresSpeed : BaseUnityPlugin
     [HarmonyPatch(typeof(GameData), "GameTick")]
     public static void DysonSpheresSpeedF(GameData __instance, long time)
     {
-        GameData gameData = __instance;
+        // Each extra DysonSphere.GameTick made here also triggers DysonSpeedF, so shells get
+        // dspSpeed × dspKSpeed further passes. For example, 2 and 3 give 6.
+        for (int i = 0; i < dspSpeed; i++)
         {
-            // Each extra DysonSphere.GameTick made here also triggers DysonSpeedF, so shells get
-            // dspSpeed × dspKSpeed further passes. For example, 2 and 3 give 6.
-            for (int i = 0; i < dspSpeed; i++)
+            for (int j = 0; j < __instance.dysonSpheres.Length; j++)
             {
-                for (int j = 0; j < gameData.dysonSpheres.Length; j++)
+                if (__instance.dysonSpheres[j] != null)
                 {
-                    if (gameData.dysonSpheres[j] != null)
-                    {
-                        gameData.dysonSpheres[j].GameTick(time);
-                    }
+                    __instance.dysonSpheres[j].GameTick(time);
                 }
             }
         }
